@@ -1413,10 +1413,13 @@ namespace BelraRel
                         string extractedTime;
 
                         // The date and time are cut from fixed positions in the file name:
-                        // characters 7 to 14 give the date and 16 to 23 give the time. Underscores
-                        // in the time become colons, so "12_30_05" becomes "12:30:05". A shorter
-                        // name throws.
+                        // characters 7 to 14 give the date as yyyyMMdd, and dashes are inserted
+                        // to give yyyy-MM-dd as in log entries. Characters 16 to 23 give the
+                        // time. Underscores in the time become colons, so "12_30_05" becomes
+                        // "12:30:05". A shorter name throws.
                         extractedDate = path.Name.Substring(7, 8);
+                        extractedDate = extractedDate.Insert(4, "-");
+                        extractedDate = extractedDate.Insert(7, "-");
                         extractedTime = path.Name.Substring(16, 8);
                         extractedTime = extractedTime.Replace('_', ':');
 
