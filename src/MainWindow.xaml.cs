@@ -216,9 +216,12 @@ namespace BelraRel
             // Status items can be added from other threads under this lock without breaking the
             // bound lists.
             BindingOperations.EnableCollectionSynchronization(LogViewer_StatusItems, _LogViewer_StatusItems_lock);
+            // DataContext is already set, so the bindings are told about the new collections.
+            NotifyPropertyChanged("LogViewer_StatusItems");
 
             //LogDatei doppeltanzeige Verhinderung
             LogFile = new ObservableCollection<LogData>();
+            NotifyPropertyChanged("LogFile");
 
             // This message appears only on exactly the 500th start.
             if (User.UseCount == 500)
