@@ -747,7 +747,7 @@ namespace BelraRel
                                 break;
                             case "robot_mode":
                                 bytes.Reverse(n, configuration[i].Lenght);
-                                flightrecordData.Robot_mode = BitConverter.ToUInt32(bytes.ToArray(), n);
+                                flightrecordData.Robot_mode = BitConverter.ToInt32(bytes.ToArray(), n);
                                 break;
                             case "joint_mode":
                                 bytes.Reverse(n, configuration[i].Lenght / 6);
@@ -939,15 +939,15 @@ namespace BelraRel
                                 break;
                             case "tool_output_mode":
                                 bytes.Reverse(n, configuration[i].Lenght);
-                                flightrecordData.Tool_output_mode = BitConverter.ToUInt32(bytes.ToArray(), n);
+                                flightrecordData.Tool_output_mode = bytes[n];
                                 break;
                             case "tool_digital_output0_mode":
                                 bytes.Reverse(n, configuration[i].Lenght);
-                                flightrecordData.Tool_digital_output0_mode = BitConverter.ToUInt32(bytes.ToArray(), n);
+                                flightrecordData.Tool_digital_output0_mode = bytes[n];
                                 break;
                             case "tool_digital_output1_mode":
                                 bytes.Reverse(n, configuration[i].Lenght);
-                                flightrecordData.Tool_digital_output1_mode = BitConverter.ToUInt32(bytes.ToArray(), n);
+                                flightrecordData.Tool_digital_output1_mode = bytes[n];
                                 break;
                             case "SCB_command":
                                 bytes.Reverse(n, configuration[i].Lenght);
