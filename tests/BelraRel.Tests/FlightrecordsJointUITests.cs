@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Threading.Tasks;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -108,13 +108,15 @@ namespace BelraRel.Tests
             using (var live = new FlightrecordsJointUI("Flightrecord live view Joint 1", 1, null, null))
             {
                 live.Show();
-                Task.Run(() =>
+                var socketThread = new Thread(() =>
                 {
                     for (int i = 0; i < 5; i++)
                     {
                         live.UpdateLiveView(new FlightrecordData { Timestamp = i, Actual_q_1 = Math.PI * i / 180, Actual_current_1 = 0.5 * i, Target_moment_1 = -i });
                     }
-                }).Wait();
+                });
+                socketThread.Start();
+                socketThread.Join();
                 var watch = Stopwatch.StartNew();
                 while (live.JointChart.Series["Target_moment_1"].Points.Count < 5 && watch.ElapsedMilliseconds < 10000)
                 {
