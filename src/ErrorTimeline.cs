@@ -28,10 +28,11 @@ namespace BelraRel
         /// <summary>
         /// codes is a list of LogData whose ErrorCode fields name the codes. With fromSelection
         /// false (the default code list) an entry counts for the first code in list order that its
-        /// ErrorCode contains, as StartAnalysis counts. With fromSelection true (the selected list
-        /// entries) the series are the distinct ErrorCode values of the selected entries, each
-        /// counted by exact equality; selected flight records add no series. An empty list gives
-        /// an empty chart. Entries whose Date does not parse are skipped, as in StartAnalysis.
+        /// ErrorCode contains; StartAnalysis matches codes the same way but counts warnings only.
+        /// With fromSelection true (the selected list entries) the series are the distinct
+        /// ErrorCode values of the selected entries, each counted by exact equality; selected
+        /// flight records add no series. An empty list gives an empty chart. Entries whose Date
+        /// does not parse are skipped, as in StartAnalysis.
         /// </summary>
         public ErrorTimeline(ObservableCollection<LogData> logFile, IList codes, bool fromSelection)
         {

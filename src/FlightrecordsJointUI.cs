@@ -83,8 +83,8 @@ namespace BelraRel
         /// <summary>
         /// Rebuilds the chart for the current joint from the record's rows and then moves on to
         /// the next joint. Sets Target_moment_window of that joint on every row to the moment band
-        /// of robotType (the setter gives the negative twin) and draws both around the target
-        /// moment. A null or empty list leaves the chart empty; the joint still moves on.
+        /// of robotType (the setter gives the negative twin) and draws both as constant lines at
+        /// plus and minus that limit. A null or empty list leaves the chart empty; the joint still moves on.
         /// </summary>
         public void FillChart(int robotType)
         {
@@ -165,7 +165,7 @@ namespace BelraRel
         {
             switch (robotType)
             {
-                case 3: return new double[] { 56, 56, 56, 12, 12, 12 };
+                case 3: return new double[] { 56, 56, 28, 12, 12, 12 };
                 case 5: return new double[] { 150, 150, 150, 28, 28, 28 };
                 case 0:
                 case 6: return new double[] { 330, 330, 150, 56, 56, 56 };

@@ -8,8 +8,7 @@
 // DataSource (an IEnumerable, or an IListSource such as a DataTable). Members are property names
 // matched ignoring case; YValueMembers may list several, separated by commas. The chart binds by
 // itself when its window handle is created, and again whenever DataSource is set afterwards.
-// X values: a DateTime becomes its OLE automation date, a string becomes the point's AxisLabel
-// (XValue stays 0), anything else is converted to double.
+// X values: a DateTime becomes its OLE automation date, anything else is converted to double.
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -116,7 +115,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// collection's prefix and the first free number (Series1, ChartArea1, ...); adding a name
     /// that is already there throws ArgumentException.
     /// </summary>
-    public class ChartNamedElementCollection<T> : Collection<T> where T : ChartNamedElement, new()
+    public class ChartNamedElementCollection<T> : Collection<T> where T : ChartNamedElement
     {
         readonly string prefix;
 
@@ -127,10 +126,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public T this[string name]
         {
-            get { return FindByName(name) ?? throw new ArgumentException("No element named '" + name + "'."); }
+            get { return Find(name) ?? throw new ArgumentException("No element named '" + name + "'."); }
         }
 
-        public T FindByName(string name)
+        T Find(string name)
         {
             foreach (T item in this)
             {
@@ -142,31 +141,18 @@ namespace System.Windows.Forms.DataVisualization.Charting
             return null;
         }
 
-        public int IndexOf(string name)
-        {
-            T item = FindByName(name);
-            return item == null ? -1 : IndexOf(item);
-        }
-
-        public T Add(string name)
-        {
-            T item = new T { Name = name };
-            Add(item);
-            return item;
-        }
-
         protected override void InsertItem(int index, T item)
         {
             if (string.IsNullOrEmpty(item.Name))
             {
                 int n = Count + 1;
-                while (FindByName(prefix + n) != null)
+                while (Find(prefix + n) != null)
                 {
                     n++;
                 }
                 item.Name = prefix + n;
             }
-            else if (FindByName(item.Name) != null)
+            else if (Find(item.Name) != null)
             {
                 throw new ArgumentException("An element named '" + item.Name + "' already exists.");
             }
@@ -183,8 +169,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>One plot area with its four axes and two cursors.</summary>
     public class ChartArea : ChartNamedElement
     {
-        public ChartArea() { }
-        public ChartArea(string name) { Name = name; }
         public Axis AxisX { get; } = new Axis();
         public Axis AxisY { get; } = new Axis();
         public Axis AxisX2 { get; } = new Axis();
@@ -205,13 +189,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public double Maximum { get; set; } = double.NaN;
         public double Interval { get; set; }
         public double IntervalOffset { get; set; }
-        public DateTimeIntervalType IntervalType { get; set; }
         public IntervalAutoMode IntervalAutoMode { get; set; }
         public bool IsLabelAutoFit { get; set; } = true;
         public bool IsStartedFromZero { get; set; } = true;
         public LabelStyle LabelStyle { get; } = new LabelStyle();
         public Grid MajorGrid { get; } = new Grid();
-        public Grid MinorGrid { get; } = new Grid { Enabled = false };
         public TickMark MajorTickMark { get; } = new TickMark();
         public TickMark MinorTickMark { get; } = new TickMark { Enabled = false };
         public AxisScaleView ScaleView { get; } = new AxisScaleView();
@@ -221,8 +203,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class LabelStyle
     {
         public string Format { get; set; } = "";
-        public bool Enabled { get; set; } = true;
-        public int Angle { get; set; }
         public double Interval { get; set; }
         public double IntervalOffset { get; set; }
         public DateTimeIntervalType IntervalType { get; set; }
@@ -234,14 +214,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public bool Enabled { get; set; } = true;
         public Color LineColor { get; set; } = Color.Black;
         public ChartDashStyle LineDashStyle { get; set; } = ChartDashStyle.Solid;
-        public int LineWidth { get; set; } = 1;
+    }
+
+    public class TickMark : Grid
+    {
         public double Interval { get; set; }
         public double IntervalOffset { get; set; }
         public DateTimeIntervalType IntervalType { get; set; }
         public DateTimeIntervalType IntervalOffsetType { get; set; }
     }
-
-    public class TickMark : Grid { }
 
     public class AxisScaleView
     {
@@ -268,24 +249,18 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class Series : ChartNamedElement
     {
-        public Series() { }
         public Series(string name) { Name = name; }
         public DataPointCollection Points { get; } = new DataPointCollection();
         public SeriesChartType ChartType { get; set; } = SeriesChartType.Column;
         public string ChartArea { get; set; } = "";
         public string Legend { get; set; } = "";
-        public string LegendText { get; set; } = "";
         public string LegendToolTip { get; set; } = "";
         public string ToolTip { get; set; } = "";
         public string XValueMember { get; set; } = "";
         /// <summary>One member, or several separated by commas (e.g. low and high of a Range).</summary>
         public string YValueMembers { get; set; } = "";
         public ChartValueType XValueType { get; set; }
-        public ChartValueType YValueType { get; set; }
         public bool IsXValueIndexed { get; set; }
-        public bool IsVisibleInLegend { get; set; } = true;
-        public bool Enabled { get; set; } = true;
-        public AxisType XAxisType { get; set; }
         public AxisType YAxisType { get; set; }
         public Color Color { get; set; }
         public int BorderWidth { get; set; } = 1;
@@ -309,34 +284,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Add(point);
             return Count - 1;
         }
-
-        public int AddY(params object[] yValue)
-        {
-            Add(new DataPoint { YValues = Array.ConvertAll(yValue, DataPoint.ToDouble) });
-            return Count - 1;
-        }
     }
 
     public class DataPoint
     {
-        public DataPoint() { }
-        public DataPoint(double xValue, double yValue) { XValue = xValue; YValues[0] = yValue; }
         public double XValue { get; set; }
         public double[] YValues { get; set; } = new double[1];
-        public string AxisLabel { get; set; } = "";
-        public string ToolTip { get; set; } = "";
-        public Color Color { get; set; }
 
         internal void SetX(object x)
         {
-            if (x is string label)
-            {
-                AxisLabel = label;
-            }
-            else
-            {
-                XValue = ToDouble(x);
-            }
+            XValue = ToDouble(x);
         }
 
         internal static double ToDouble(object value)
@@ -351,7 +308,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class Legend : ChartNamedElement
     {
-        public bool Enabled { get; set; } = true;
         public StringAlignment Alignment { get; set; }
         public int AutoFitMinFontSize { get; set; } = 7;
         public string DockedToChartArea { get; set; } = "NotSet";
@@ -365,11 +321,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class Title : ChartNamedElement
     {
-        public Title() { }
-        public Title(string text) { Text = text; }
         public string Text { get; set; } = "";
         public string DockedToChartArea { get; set; } = "NotSet";
-        public Docking Docking { get; set; } = Docking.Top;
         public Font Font { get; set; }
     }
 
@@ -404,16 +357,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public PrinterResolution PrinterResolution { get; set; } = new PrinterResolution();
     }
 
-    public enum SeriesChartType { Point, FastPoint, Line, Spline, StepLine, FastLine, Bar, Column, StackedColumn, Area, Range, SplineRange, RangeColumn, Pie }
-    public enum ChartValueType { Auto, Double, Single, Int32, Int64, UInt32, UInt64, String, DateTime, Date, Time }
+    public enum SeriesChartType { Line, FastLine, Column }
+    public enum ChartValueType { Auto, Date }
     public enum AxisType { Primary, Secondary }
-    public enum ChartDashStyle { NotSet, Dash, DashDot, DashDotDot, Dot, Solid }
-    public enum DateTimeIntervalType { Auto, Number, Years, Months, Weeks, Days, Hours, Minutes, Seconds, Milliseconds, NotSet }
+    public enum ChartDashStyle { NotSet, DashDot, Dot, Solid }
+    public enum DateTimeIntervalType { Auto }
     public enum IntervalAutoMode { FixedCount, VariableCount }
-    public enum TextOrientation { Auto, Horizontal, Rotated90, Rotated270, Stacked }
-    public enum Docking { Top, Right, Bottom, Left }
-    public enum LegendStyle { Column, Row, Table }
-    public enum MarkerStyle { None, Square, Circle, Diamond, Triangle, Cross, Star4, Star5, Star6, Star10 }
-    public enum ChartColorPalette { None, Bright, Grayscale, Excel, Light, Pastel, EarthTones, SemiTransparent, Berry, Chocolate, Fire, SeaGreen, BrightPastel }
-    public enum ChartImageAlignmentStyle { TopLeft, Top, TopRight, Right, BottomRight, Bottom, BottomLeft, Left, Center }
+    public enum TextOrientation { Auto, Rotated270 }
+    public enum Docking { Top, Right, Left }
+    public enum LegendStyle { Column, Table }
+    public enum MarkerStyle { None, Circle }
+    public enum ChartColorPalette { None, BrightPastel }
+    public enum ChartImageAlignmentStyle { TopLeft, Center }
 }

@@ -36,8 +36,6 @@ namespace WinSCP
     {
         internal readonly List<Exception> failures = new List<Exception>();
 
-        public bool IsSuccess { get { return failures.Count == 0; } }
-
         public void Check()
         {
             if (failures.Count != 0)

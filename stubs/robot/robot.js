@@ -54,7 +54,7 @@ const typeOf = (name) => TYPES[name]
 // type: [element count, bytes, kind]
 const LAYOUT = {
   DOUBLE: [1, 8, 'D'], VECTOR3D: [3, 8, 'D'], VECTOR6D: [6, 8, 'D'], INT32: [1, 4, 'I'], VECTOR6INT32: [6, 4, 'I'],
-  UINT32: [1, 4, 'U'], VECTOR6UINT32: [6, 4, 'U'], UINT64: [1, 8, 'L'], UINT8: [1, 1, 'B'],
+  UINT32: [1, 4, 'U'], UINT64: [1, 8, 'L'], UINT8: [1, 1, 'B'],
 };
 
 // Support-file archive: stored (uncompressed) zip entries.

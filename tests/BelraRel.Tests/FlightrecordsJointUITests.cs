@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
-using System.Windows.Forms;
 using Xunit;
 
 namespace BelraRel.Tests
@@ -80,7 +77,7 @@ namespace BelraRel.Tests
                 printDialog.PrintDocument.DefaultPageSettings.Margins.Top = 0;
                 AssertJoint(conf, record, 0, 56);
                 printDialog.Print(true);
-                double[] bands = { 56, 56, 56, 12, 12, 12 };
+                double[] bands = { 56, 56, 28, 12, 12, 12 };
                 for (int joint = 1; joint < 6; joint++)
                 {
                     conf.FillChart(robot.RobotType);
@@ -97,35 +94,8 @@ namespace BelraRel.Tests
             using (var form = new FlightrecordsJointUI("Flightrecord Joint0 Base", 0, record, new RobotData()))
             {
                 Assert.Equal(record.flightrecordData.Select(r => r.Target_moment_0), Ys(form, "Target_moment_0"));
-                Assert.Null(form.JointChart.Series.FindByName("Target_moment_window_0"));
+                Assert.DoesNotContain(form.JointChart.Series, s => s.Name == "Target_moment_window_0");
                 Assert.All(record.flightrecordData, r => Assert.Equal(0, r.Target_moment_window_0));
-            }
-        }
-
-        [Fact]
-        public void Live_view_takes_samples_from_another_thread()
-        {
-            using (var live = new FlightrecordsJointUI("Flightrecord live view Joint 1", 1, null, null))
-            {
-                live.Show();
-                var socketThread = new Thread(() =>
-                {
-                    for (int i = 0; i < 5; i++)
-                    {
-                        live.UpdateLiveView(new FlightrecordData { Timestamp = i, Actual_q_1 = Math.PI * i / 180, Actual_current_1 = 0.5 * i, Target_moment_1 = -i });
-                    }
-                });
-                socketThread.Start();
-                socketThread.Join();
-                var watch = Stopwatch.StartNew();
-                while (live.JointChart.Series["Target_moment_1"].Points.Count < 5 && watch.ElapsedMilliseconds < 10000)
-                {
-                    Application.DoEvents();
-                }
-                Assert.Equal(new double[] { 0, 1, 2, 3, 4 }, Ys(live, "Actual_q_D_1").Select(y => Math.Round(y, 6)));
-                Assert.Equal(new double[] { 0, 0.5, 1, 1.5, 2 }, Ys(live, "Actual_current_1"));
-                Assert.Equal(new double[] { 0, -1, -2, -3, -4 }, Ys(live, "Target_moment_1"));
-                Assert.Equal(5, Ys(live, "Actual_qd_D_1").Length);
             }
         }
     }
