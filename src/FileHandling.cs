@@ -699,7 +699,7 @@ namespace BelraRel
         /// column layout, and every later line becomes one FlightrecordData. Returns an empty list
         /// when the first line neither starts with "timestamp" nor has a known column count.
         /// </summary>
-        private async Task<List<FlightrecordData>> ReadCSV(string path)
+        private async Task<List<FlightrecordData>> ReadCSV(string path, LogData logData)
         {
             List<string> configuration = new List<string>();
             List<FlightrecordData> flightrecordDataList = new List<FlightrecordData>();
@@ -844,6 +844,23 @@ namespace BelraRel
 
                         valCount = configs.Length;
                         first = true;
+
+                        // Without a configuration from the caller, the record carries the layout
+                        // of its columns in the names WirteCSV expects: one entry per family
+                        // (target_q for target_q_0 to _5, elbow_position for _x to _z), timestamp
+                        // also for Timestamp_Realtime, registers and single columns as named.
+                        if (logData.flightrecordConf == null)
+                        {
+                            logData.flightrecordConf = new List<DataTransmissionConfig>();
+                            foreach (string column in configuration)
+                            {
+                                string name = column.Contains("_register_") ? column : Regex.Replace(column, "_[0-5xyz]$", "");
+                                if (column != "Timestamp_Realtime" && (name == column || logData.flightrecordConf.LastOrDefault()?.Name != name))
+                                {
+                                    logData.flightrecordConf.Add(new DataTransmissionConfig { Name = name });
+                                }
+                            }
+                        }
                     }
                     i = 0;
 
@@ -1393,7 +1410,7 @@ namespace BelraRel
                     newLine.Description = "Datarecording";
                     newLine.flightrecordConf = configuration;
 
-                    newLine.flightrecordData = await ReadCSV(path.FullName);
+                    newLine.flightrecordData = await ReadCSV(path.FullName, newLine);
 
                 }
                 else
@@ -1431,7 +1448,7 @@ namespace BelraRel
                         newLine.Description = "Report";
                         newLine.flightrecordConf = configuration;
 
-                        newLine.flightrecordData = await ReadCSV(file);
+                        newLine.flightrecordData = await ReadCSV(file, newLine);
 
                         // The temp_ copy made by Unzip is removed after parsing.
                         File.Delete(file);
@@ -1464,7 +1481,7 @@ namespace BelraRel
                         newLine.Description = "Recording";
                         newLine.flightrecordConf = configuration;
 
-                        newLine.flightrecordData = await ReadCSV(file);
+                        newLine.flightrecordData = await ReadCSV(file, newLine);
 
                         File.Delete(file);
                     }
@@ -2135,6 +2152,46 @@ namespace BelraRel
 
                             case "input_bit_registers32_to_63":
                                 line += data.Input_bit_registers32_to_63.ToString(culture);
+                                break;
+
+                            case "payload":
+                                line += data.Payload.ToString(culture);
+                                break;
+
+                            case "CoGX":
+                                line += data.CoG_X.ToString(culture);
+                                break;
+
+                            case "CoGY":
+                                line += data.CoG_Y.ToString(culture);
+                                break;
+
+                            case "CoGZ":
+                                line += data.CoG_Z.ToString(culture);
+                                break;
+
+                            case "Ixx":
+                                line += data.Ixx.ToString(culture);
+                                break;
+
+                            case "Iyy":
+                                line += data.Iyy.ToString(culture);
+                                break;
+
+                            case "Izz":
+                                line += data.Izz.ToString(culture);
+                                break;
+
+                            case "Ixy":
+                                line += data.Ixy.ToString(culture);
+                                break;
+
+                            case "Ixz":
+                                line += data.Ixz.ToString(culture);
+                                break;
+
+                            case "Iyz":
+                                line += data.Iyz.ToString(culture);
                                 break;
                         }
 

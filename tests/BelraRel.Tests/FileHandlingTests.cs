@@ -126,28 +126,31 @@ namespace BelraRel.Tests
         }
 
         [Fact]
-        public async Task Written_record_reads_back_with_its_values()
+        public async Task Record_from_a_file_is_written_and_reads_back_with_its_values()
         {
             string dir = TestFiles.NewFolder();
-            var conf = new List<DataTransmissionConfig>();
-            foreach (string name in new[] { "timestamp", "actual_q", "robot_mode", "tool_output_mode", "actual_current_window" })
-            {
-                conf.Add(new DataTransmissionConfig { Name = name });
-            }
-            var rows = new List<FlightrecordData>
-            {
-                new FlightrecordData { Timestamp = 1.5, Actual_q_2 = -0.25, Robot_mode = 7, Tool_output_mode = 2, Actual_current_window_4 = 0.125 },
-                new FlightrecordData { Timestamp = 1.508, Actual_q_2 = 0.5, Robot_mode = -1, Tool_output_mode = 1 },
-            };
             var fh = TestFiles.English();
+            var status = new ObservableCollection<StatusItem>();
+            var report = new FileInfo(TestFiles.Zip(dir + "/report_20231118_11_11_11.zip", "summary.log", TestFiles.Summary, "realtimedata.csv", TestFiles.Csv));
 
-            await fh.WirteCSV(new LogData { flightrecordConf = conf, flightrecordData = rows }, dir + "/out.csv");
-            LogData back = await fh.GetFlightrecordsAsLogEntry(new FileInfo(dir + "/out.csv"), null, null, new ObservableCollection<StatusItem>());
+            // As MainWindow.Start opens the report and SaveRecord_Click saves it.
+            LogData record = await fh.GetFlightrecordsAsLogEntry(report, null, null, status);
+            await fh.WirteCSV(record, dir + "/out.csv");
+            LogData back = await fh.GetFlightrecordsAsLogEntry(new FileInfo(dir + "/out.csv"), null, null, status);
+            await fh.WirteCSV(back, dir + "/again.csv");
 
+            Assert.Equal("timestamp,Timestamp_Realtime,target_q_0,target_q_1,target_q_2,target_q_3,target_q_4,target_q_5,safety_mode,elbow_position_x,elbow_position_y,elbow_position_z,actual_main_voltage,payload",
+                File.ReadLines(dir + "/out.csv").First());
             Assert.Equal(2, back.flightrecordData.Count);
-            FlightrecordData a = back.flightrecordData[0], b = back.flightrecordData[1];
-            Assert.Equal(new double[] { 1.5, -0.25, 7, 2, 0.125 }, new double[] { a.Timestamp, a.Actual_q_2, a.Robot_mode, a.Tool_output_mode, a.Actual_current_window_4 });
-            Assert.Equal(new double[] { 1.508, 0.5, -1, 1 }, new double[] { b.Timestamp, b.Actual_q_2, b.Robot_mode, b.Tool_output_mode });
+            System.Func<FlightrecordData, double[]> values = r => new double[] { r.Timestamp, r.Target_q_0, r.Target_q_5, r.Safety_mode, r.Elbow_position_x, r.Elbow_position_y, r.Elbow_position_z, r.Actual_main_voltage, r.Payload };
+            Assert.Equal(new double[] { 0.016, 0.2, 0.7, 3, -0.5, 0.25, 0.75, 47.9, 2.25 }, values(back.flightrecordData[1]));
+            Assert.Equal(record.flightrecordData.Select(values), back.flightrecordData.Select(values));
+            Assert.Equal(File.ReadAllText(dir + "/out.csv"), File.ReadAllText(dir + "/again.csv"));
+
+            // A configuration from the caller, as the live recording hands on, is kept.
+            var conf = new List<DataTransmissionConfig> { new DataTransmissionConfig { Name = "timestamp" }, new DataTransmissionConfig { Name = "payload" } };
+            await fh.WirteCSV(await fh.GetFlightrecordsAsLogEntry(new FileInfo(dir + "/out.csv"), conf, null, status), dir + "/chosen.csv");
+            Assert.Equal(new[] { "timestamp", "Timestamp_Realtime", "payload" }, File.ReadLines(dir + "/chosen.csv").First().Split(','));
         }
 
         [Fact]

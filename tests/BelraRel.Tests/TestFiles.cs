@@ -20,9 +20,9 @@ namespace BelraRel.Tests
             return dir;
         }
 
-        public const string Csv = "timestamp,target_q_0,target_q_1,target_q_2,target_q_3,target_q_4,target_q_5,safety_mode\n"
-            + "0.008,0.1,0.2,0.3,0.4,0.5,0.6,1\n"
-            + "0.016,0.2,0.3,0.4,0.5,0.6,0.7,3\n";
+        public const string Csv = "timestamp,target_q_0,target_q_1,target_q_2,target_q_3,target_q_4,target_q_5,safety_mode,elbow_position_x,elbow_position_y,elbow_position_z,actual_main_voltage,payload\n"
+            + "0.008,0.1,0.2,0.3,0.4,0.5,0.6,1,-0.25,0.125,0.5,48.1,1.5\n"
+            + "0.016,0.2,0.3,0.4,0.5,0.6,0.7,3,-0.5,0.25,0.75,47.9,2.25\n";
 
         public const string Summary = "Serial number: 20185500001\nVersion: URSoftware 5.11.1.108318\nCurrent Program Name: pick.urp\n";
 
