@@ -69,7 +69,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     DataPoint point = new DataPoint { YValues = new double[yMembers.Length] };
                     if (!string.IsNullOrEmpty(series.XValueMember))
                     {
-                        point.SetX(Member(row, series.XValueMember));
+                        point.XValue = DataPoint.ToDouble(Member(row, series.XValueMember));
                     }
                     for (int i = 0; i < yMembers.Length; i++)
                     {
@@ -279,9 +279,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>Adds a point; see the file head for how x is stored.</summary>
         public int AddXY(object xValue, params object[] yValue)
         {
-            DataPoint point = new DataPoint { YValues = Array.ConvertAll(yValue, DataPoint.ToDouble) };
-            point.SetX(xValue);
-            Add(point);
+            Add(new DataPoint { XValue = DataPoint.ToDouble(xValue), YValues = Array.ConvertAll(yValue, DataPoint.ToDouble) });
             return Count - 1;
         }
     }
@@ -290,11 +288,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         public double XValue { get; set; }
         public double[] YValues { get; set; } = new double[1];
-
-        internal void SetX(object x)
-        {
-            XValue = ToDouble(x);
-        }
 
         internal static double ToDouble(object value)
         {
