@@ -362,8 +362,9 @@ namespace BelraRel
         /// <summary>
         /// Fills Description and Details from the error table. The code is compared twice: x is the
         /// part before ':', and y is the part before the first 'A'. For "C0A0:5", x is "C0A0" and y
-        /// is "C0". An exact match on x returns at once with parent and child text. A match on y
-        /// only stores the parent text and keeps looking, so a later exact match still replaces it.
+        /// is "C0". An exact match on x returns at once with its parent's text, if it has a parent,
+        /// and its own. A match on y only stores the parent text and keeps looking, so a later exact
+        /// match still replaces it.
         /// If nothing matches, item is returned unchanged.
         /// </summary>
         private LogData InsertErrorDescription(LogData item)
@@ -375,10 +376,10 @@ namespace BelraRel
 
                 if (x.Equals(list.Name, StringComparison.InvariantCulture))
                 {
-                    // This path relies on Parent being set, which ReadErrorXML only does for names
-                    // containing 'A' whose prefix entry came first.
-                    item.Description = list.Parent.Description + ": " + list.Description;
-                    item.Details = "Parent Explanation: " + list.Parent.Explanation + " Fix: " + list.Parent.Fix + "\nExplanation: " + list.Explanation + " Fix: " + list.Fix;                    
+                    // ReadErrorXML sets Parent only for names containing 'A' whose prefix entry
+                    // came first. An entry without a parent gives its own text alone.
+                    item.Description = (list.Parent == null ? "" : list.Parent.Description + ": ") + list.Description;
+                    item.Details = (list.Parent == null ? "" : "Parent Explanation: " + list.Parent.Explanation + " Fix: " + list.Parent.Fix + "\n") + "Explanation: " + list.Explanation + " Fix: " + list.Fix;                    
                     return item;
                 }
                 else if (y.Equals(list.Name, StringComparison.InvariantCulture))
@@ -696,8 +697,9 @@ namespace BelraRel
 
         /// <summary>
         /// Parses a realtime recording. The first non-empty line decides the delimiter and the
-        /// column layout, and every later line becomes one FlightrecordData. Returns an empty list
-        /// when the first line neither starts with "timestamp" nor has a known column count.
+        /// column layout, and every data line, a first line without header included, becomes one
+        /// FlightrecordData. Returns an empty list when the first line neither starts with
+        /// "timestamp" nor has a known column count.
         /// </summary>
         private async Task<List<FlightrecordData>> ReadCSV(string path, LogData logData)
         {
@@ -785,6 +787,9 @@ namespace BelraRel
             // True once the layout is fixed. The layout is read from the first non-empty line
             // only.
             bool first = false;
+            // A first line without a header, matched to a built-in layout by its field count, is
+            // data: it is kept here and parsed as the first row.
+            string firstRow = null;
 
             using (StreamReader reader = new StreamReader(path))
             {
@@ -844,6 +849,7 @@ namespace BelraRel
 
                         valCount = configs.Length;
                         first = true;
+                        if (configs[0] != "timestamp") firstRow = line;
 
                         // Without a configuration from the caller, the record carries the layout
                         // of its columns in the names WirteCSV expects: one entry per family
@@ -867,9 +873,10 @@ namespace BelraRel
                     flightrecordData = new FlightrecordData();
 
                     string[] values = null;
-                    // The line that fixed the layout is not parsed as data. From here on, each
-                    // pass reads the next line.
-                    string config = await reader.ReadLineAsync();
+                    // A header line that fixed the layout is not parsed as data. From here on,
+                    // each pass reads the next line.
+                    string config = firstRow ?? await reader.ReadLineAsync();
+                    firstRow = null;
 
                     if (config != null)
                     {
@@ -1397,9 +1404,9 @@ namespace BelraRel
                     string extractedDate;
                     string extractedTime;
 
-                    // The date comes from the UTC creation time and the time from local creation
-                    // time, both in short formats of the current culture.
-                    extractedDate = path.CreationTimeUtc.ToShortDateString();
+                    // The date and the time come from the local creation time, both in short
+                    // formats of the current culture.
+                    extractedDate = path.CreationTime.ToShortDateString();
                     extractedTime = path.CreationTime.ToShortTimeString();
 
                     newLine.Date = extractedDate;

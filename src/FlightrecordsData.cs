@@ -2139,7 +2139,7 @@ namespace BelraRel
             {  //Target_TCP_speed_X
                 //Actual_TCP_speed_X
                 //X Axis
-                JointData.Titles[0].Text = "";
+                JointData.Titles[0].Text = "X";
 
                 JointData.ChartAreas["ChartArea1"].AxisY.Title = "m/s";
 
@@ -2532,7 +2532,7 @@ namespace BelraRel
                                     "239 = JOINT_MODE_POWER_OFF" + "\n" +
                                     "240 = JOINT_MODE_READY_FOR_POWER_OFF(FROM VERSION 5.1)" + "\n" +
                                     "245 = JOINT_MODE_NOT_RESPONDING" + "\n" +
-                                    "245 = JOINT_MODE_MOTOR_INITIALISATION" + "\n" +
+                                    "246 = JOINT_MODE_MOTOR_INITIALISATION" + "\n" +
                                     "247 = JOINT_MODE_BOOTING" + "\n" +
                                     "248 = JOINT_PART_D_CALIBRATION_ERROR_MODE(INTERNAL USE ONLY)" + "\n" +
                                     "249 = JOINT_MODE_BOOTLOADER" + "\n" +

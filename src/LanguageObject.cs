@@ -150,16 +150,17 @@ namespace BelraRel
             // GetManifestResourceStream returns null when the name has no match in the assembly,
             // so every name in the switch must match an embedded resource exactly, including the
             // namespace prefix and case.
-            XmlReader xmlReader = XmlReader.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream(languageResourcePath));
             // The XML sets only the Attribute properties. The three path and code properties are
             // filled in after deserializing, so values for them in the XML would be overwritten.
-            LanguageObject lngFile = Serializer.XMLDeserialize(xmlReader);
+            LanguageObject lngFile;
+            // The reader closes the resource stream with itself, also when deserializing throws.
+            using (XmlReader xmlReader = XmlReader.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream(languageResourcePath), new XmlReaderSettings { CloseInput = true }))
+            {
+                lngFile = Serializer.XMLDeserialize(xmlReader);
+            }
             lngFile.LanguageCode = language;
             lngFile.ErrorCodesPath = errorResourcePath;
             lngFile.Helppath = resourcePath;
-            // The reader is disposed only on the success path. If deserializing throws, it stays
-            // open until collected.
-            xmlReader.Dispose();
 
             return lngFile;
         }

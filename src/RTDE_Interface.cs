@@ -94,8 +94,9 @@ namespace BelraRel
 
         /// <summary>
         /// Opens the TCP connection on port 30004 and runs the handshake. LiveView is a joint
-        /// index, and any negative value means no chart. Returns false if the connect fails or the
-        /// socket ends up not connected. frequency is also used to pace the chart.
+        /// index, and any negative value means no chart. Returns false, with the socket closed, if
+        /// the connect or the handshake fails; false also if the socket ends up not connected.
+        /// frequency is also used to pace the chart.
         /// </summary>
         public bool Connect(ObservableCollection<StatusItem> logViewer_StatusItem, IPAddress m_serverIpAddress, int LiveView, double frequency)
         {
@@ -114,7 +115,7 @@ namespace BelraRel
             try
             {
                 // The blocking connect throws on failure. Each catch below logs the error, reports
-                // it in the status list and returns false.
+                // it in the status list, closes the socket and returns false.
                 clientSocket.Connect(m_serverIpAddress, 30004);
             }
 
@@ -127,6 +128,7 @@ namespace BelraRel
                     Notification = String.Format("Error! Connection failed: {0}", m_serverIpAddress),
                 });
 
+                clientSocket.Close();
                 return false;
             }
 
@@ -139,6 +141,7 @@ namespace BelraRel
                     Notification = String.Format("Error! Connection failed: {0}", m_serverIpAddress),
                 });
 
+                clientSocket.Close();
                 return false;
             }
 
@@ -149,6 +152,7 @@ namespace BelraRel
                 {
                     Notification = String.Format("Error! Connection failed: {0}", m_serverIpAddress),
                 });
+                clientSocket.Close();
                 return false;
             }
 
@@ -167,7 +171,11 @@ namespace BelraRel
                     LiveChart.Show();
                 }
 
-                return InitialConnection(frequency);
+                if (InitialConnection(frequency))
+                {
+                    return true;
+                }
+                clientSocket.Close();
             }
 
             return false;
@@ -176,23 +184,24 @@ namespace BelraRel
         /// <summary>
         /// Fixed handshake order: protocol version, then controller version, then output recipe.
         /// Each step waits for its send and its reply before the next, because the version reply
-        /// decides the recipe content.
+        /// decides the recipe content. A failed or closed receive signals nothing, so each wait is
+        /// bounded by SEND_RECEIVE_TIMEOUT and a step that runs out returns false.
         /// </summary>
         bool InitialConnection(double frequency)
         {
             Send(firstMessage);
-            sendDone.WaitOne();
+            if (!sendDone.WaitOne(SEND_RECEIVE_TIMEOUT)) return false;
             sendDone.Reset();
             Receive();
-            receiveDone.WaitOne();
+            if (!receiveDone.WaitOne(SEND_RECEIVE_TIMEOUT)) return false;
             receiveDone.Reset();
 
 
             Send(secondMessage);
-            sendDone.WaitOne();
+            if (!sendDone.WaitOne(SEND_RECEIVE_TIMEOUT)) return false;
             sendDone.Reset();
             Receive();
-            receiveDone.WaitOne();
+            if (!receiveDone.WaitOne(SEND_RECEIVE_TIMEOUT)) return false;
             receiveDone.Reset();
 
             // For these controller versions, the entry at index 1 is dropped. As FillRTDEConfig
@@ -244,10 +253,10 @@ namespace BelraRel
 
             //Send Data
             Send(data.ToArray(), dataBytes);
-            sendDone.WaitOne();
+            if (!sendDone.WaitOne(SEND_RECEIVE_TIMEOUT)) return false;
             sendDone.Reset();
             Receive();
-            receiveDone.WaitOne();
+            if (!receiveDone.WaitOne(SEND_RECEIVE_TIMEOUT)) return false;
             receiveDone.Reset();
 
             return true;
@@ -289,8 +298,8 @@ namespace BelraRel
             {
                 Socket s = (Socket)ar.AsyncState;
                 s.EndSend(ar);
-                // Signalled only on success. If the send fails, sendDone stays unset, and a caller
-                // waiting without a timeout keeps waiting.
+                // Signalled only on success. If the send fails, sendDone stays unset, and the
+                // caller's wait runs into its timeout.
                 sendDone.Set();
             }
             catch (Exception e)
@@ -314,15 +323,15 @@ namespace BelraRel
 
             if (state == true)
             {
-                // The send wait is bounded by SEND_RECEIVE_TIMEOUT, but the wait on the reply
-                // below has no bound.
+                // Both waits are bounded by SEND_RECEIVE_TIMEOUT, and a missing reply returns
+                // false.
                 sendDone.WaitOne(SEND_RECEIVE_TIMEOUT);
                 sendDone.Reset();
 
                 state = Receive(4);
                 if (state == true)
                 {
-                    receiveDone.WaitOne();
+                    state = receiveDone.WaitOne(SEND_RECEIVE_TIMEOUT);
                     receiveDone.Reset();
                 }
             }

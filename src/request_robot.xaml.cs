@@ -9,9 +9,9 @@ namespace BelraRel
     public partial class Request_Robot : Window
     {
         /// <summary>
-        /// Stays 0 if the window is closed without a button, which is the same value UR10 sets.
+        /// Stays 1, not known, if the window is closed without a button.
         /// </summary>
-        public int robotType;
+        public int robotType = 1;
         public Request_Robot()
         {
             InitializeComponent();

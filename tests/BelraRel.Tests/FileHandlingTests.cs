@@ -46,6 +46,12 @@ namespace BelraRel.Tests
             Assert.Equal("Controller message: Robot state changed: Stopped", log[3].Description);
             Assert.Contains("Explanation:", log[3].Details);
             Assert.Equal("4 Entries 1 Info. 2 Warning. 1 Error.", status.Last().Notification);
+
+            // A table code without a parent (C204) gives its own text.
+            File.WriteAllText(dir + "/single.txt", "104 :: 2024-01-03 08:00:02.000 :: 7 :: C204:2 :: 2 ::  :: T :: -\n");
+            var single = new ObservableCollection<LogData>();
+            await TestFiles.English().Read(dir + "/single.txt", single, status);
+            Assert.Equal("Controller sanity check failed", single.Single().Description);
         }
 
         [Fact]

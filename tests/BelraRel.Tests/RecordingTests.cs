@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -73,6 +75,29 @@ namespace BelraRel.Tests
             Assert.NotEqual(0, points.Count);
             Assert.Contains(rows, r => r.Timestamp == points[0].XValue && r.Actual_q_D_1 == points[0].YValues[0]);
             live.Close();
+        }
+
+        [Fact]
+        public async Task Controller_closing_during_the_handshake_fails_the_connect()
+        {
+            // The stand-in serves 127.0.0.1; this controller on 127.0.0.2 takes the version
+            // request and closes the connection.
+            IPAddress address = IPAddress.Parse("127.0.0.2");
+            var listener = new TcpListener(address, 30004);
+            listener.Start();
+            listener.BeginAcceptSocket(ar =>
+            {
+                using (Socket socket = listener.EndAcceptSocket(ar))
+                {
+                    socket.Receive(new byte[16]);
+                }
+            }, null);
+
+            Task<bool> connect = Task.Run(() => new RTDE_Interface().Connect(new ObservableCollection<StatusItem>(), address, -1, 125));
+
+            Assert.Same(connect, await Task.WhenAny(connect, Task.Delay(20000)));
+            Assert.False(await connect);
+            listener.Stop();
         }
 
         [Fact]
