@@ -19,13 +19,13 @@ namespace BelraRel
     public class RTDE_Interface
     {
         // Declaration of Message Types
-        private byte[] firstMessage = { 0x00, 0x05, 0x56, 0x00, 0x02 };     // Request Protocol Version
+        private byte[] protocolVersionMessage = { 0x00, 0x05, RTDE_REQUEST_PROTOCOL_VERSION, 0x00, RTDE_ProtocollVers };     // Request Protocol Version
         /// <summary>
         /// Header-only packets of length 3: just the length and the type byte.
         /// </summary>
-        private byte[] secondMessage = { 0x00, 0x03, 0x76 };                // Get Controller Version
-        private byte[] startMessage = { 0x00, 0x03, 0x53 };                 // Start Sending Data
-        private byte[] pauseMessage = { 0x00, 0x03, 0x50 };                 // Stop Sending Data
+        private byte[] controllerVersionMessage = { 0x00, 0x03, RTDE_GET_URCONTROL_VERSION };     // Get Controller Version
+        private byte[] startMessage = { 0x00, 0x03, RTDE_CONTROL_PACKAGE_START };                 // Start Sending Data
+        private byte[] pauseMessage = { 0x00, 0x03, RTDE_CONTROL_PACKAGE_PAUSE };                 // Stop Sending Data
 
         /// <summary>
         /// The type byte sits at offset 2 of every packet, after the length field. ReceiveAsync
@@ -189,7 +189,7 @@ namespace BelraRel
         /// </summary>
         bool InitialConnection(double frequency)
         {
-            Send(firstMessage);
+            Send(protocolVersionMessage);
             if (!sendDone.WaitOne(SEND_RECEIVE_TIMEOUT)) return false;
             sendDone.Reset();
             Receive();
@@ -197,7 +197,7 @@ namespace BelraRel
             receiveDone.Reset();
 
 
-            Send(secondMessage);
+            Send(controllerVersionMessage);
             if (!sendDone.WaitOne(SEND_RECEIVE_TIMEOUT)) return false;
             sendDone.Reset();
             Receive();
@@ -364,9 +364,9 @@ namespace BelraRel
 
         /// <summary>
         /// Starts one asynchronous read of up to bytes bytes into a new StateObject buffer at
-        /// offset 0. The default of 2048 has to fit that buffer.
+        /// offset 0. The default fills that buffer.
         /// </summary>
-        bool Receive(int bytes = 2048)
+        bool Receive(int bytes = StateObject.BufferSize)
         {
             try
             {
@@ -418,7 +418,7 @@ namespace BelraRel
                 // Turns the big-endian length at offset 0 into host order for BitConverter. For
                 // example, 0x00,0x28 becomes 40.
                 bytes.Reverse(0, 2);
-                Int32 restLength = BitConverter.ToUInt16(bytes.ToArray(), 0);
+                Int32 packetLength = BitConverter.ToUInt16(bytes.ToArray(), 0);
 
 
                 if (bytes[2] == RTDE_CONTROL_PACKAGE_PAUSE)
@@ -486,10 +486,10 @@ namespace BelraRel
                     // If the packet arrived shorter than its declared length and still fits the
                     // buffer, the remainder is read into the same buffer right after the part
                     // already received. The next callback then decodes the whole packet.
-                    if (uncompleteFlag == false && read < restLength && restLength <= so.buffer.Length)
+                    if (uncompleteFlag == false && read < packetLength && packetLength <= so.buffer.Length)
                     {
                         uncompleteFlag = true;
-                        s.BeginReceive(so.buffer, read, (restLength - read), 0, new AsyncCallback(ReceiveAsync), so);
+                        s.BeginReceive(so.buffer, read, (packetLength - read), 0, new AsyncCallback(ReceiveAsync), so);
                         return;
                     }
                     // From here on, so.buffer is assumed to hold one complete packet starting at
