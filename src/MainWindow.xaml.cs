@@ -238,7 +238,7 @@ namespace BelraRel
             {
                 foreach (String FilePath in startupFiles)
                 {
-                    FolderPath = FilePath.ToString();
+                    FolderPath = FilePath;
                     if (File.Exists(FolderPath))
                     {
                         // Checks are by substring, so ".txt" or ".bak" anywhere in the path wins
@@ -301,8 +301,7 @@ namespace BelraRel
             // Further drops are blocked until loading ends. Every exit path below turns dropping
             // back on.
             AllowDrop = false;
-            String[] files = new String[] { };
-            files = (String[])e.Data.GetData(System.Windows.DataFormats.FileDrop);
+            String[] files = (String[])e.Data.GetData(System.Windows.DataFormats.FileDrop);
             if (files is null)
             {
                 Open_tb.Text = "invalid path";
@@ -583,35 +582,35 @@ namespace BelraRel
             {
                 if (((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
                 {
-                    var conf = new FlightrecordsJointUI("Flightrecord Joint0 Base", 0, (LogData)LogdataListView.SelectedItem, RobotDataInfo);
-                    var printDialog = conf.JointChart.Printing;
+                    var jointWindow = new FlightrecordsJointUI("Flightrecord Joint0 Base", 0, (LogData)LogdataListView.SelectedItem, RobotDataInfo);
+                    var printing = jointWindow.JointChart.Printing;
                     // These page settings belong to the chart's print document. They apply to all
                     // six pages printed below.
-                    printDialog.PrintDocument.DefaultPageSettings.PrinterResolution.Kind = System.Drawing.Printing.PrinterResolutionKind.High;
-                    printDialog.PrintDocument.DefaultPageSettings.Landscape = true;
-                    printDialog.PrintDocument.DefaultPageSettings.Margins.Top = 0;
-                    printDialog.PrintDocument.DefaultPageSettings.Margins.Left = 0;
-                    printDialog.PrintDocument.DefaultPageSettings.Margins.Right = 0;
-                    printDialog.PrintDocument.DefaultPageSettings.Margins.Bottom = 0;
+                    printing.PrintDocument.DefaultPageSettings.PrinterResolution.Kind = System.Drawing.Printing.PrinterResolutionKind.High;
+                    printing.PrintDocument.DefaultPageSettings.Landscape = true;
+                    printing.PrintDocument.DefaultPageSettings.Margins.Top = 0;
+                    printing.PrintDocument.DefaultPageSettings.Margins.Left = 0;
+                    printing.PrintDocument.DefaultPageSettings.Margins.Right = 0;
+                    printing.PrintDocument.DefaultPageSettings.Margins.Bottom = 0;
 
                     // Only the first page shows the printer dialog. The pages after it reuse the
                     // chosen printer and the settings above.
-                    printDialog.Print(true);
-                    conf.FillChart(RobotDataInfo.RobotType);
-                    conf.Text = "Flightrecord Joint1 Shoulder";
-                    conf.JointChart.Printing.Print(false);
-                    conf.FillChart(RobotDataInfo.RobotType);
-                    conf.Text = "Flightrecord Joint2 Elbow";
-                    conf.JointChart.Printing.Print(false);
-                    conf.FillChart(RobotDataInfo.RobotType);
-                    conf.Text = "Flightrecord Joint3 Wrist 1";
-                    conf.JointChart.Printing.Print(false);
-                    conf.FillChart(RobotDataInfo.RobotType);
-                    conf.Text = "Flightrecord Joint4 Wrist 2";
-                    conf.JointChart.Printing.Print(false);
-                    conf.FillChart(RobotDataInfo.RobotType);
-                    conf.Text = "Flightrecord Joint5 Wrist 3";
-                    conf.JointChart.Printing.Print(false);
+                    printing.Print(true);
+                    jointWindow.FillChart(RobotDataInfo.RobotType);
+                    jointWindow.Text = "Flightrecord Joint1 Shoulder";
+                    jointWindow.JointChart.Printing.Print(false);
+                    jointWindow.FillChart(RobotDataInfo.RobotType);
+                    jointWindow.Text = "Flightrecord Joint2 Elbow";
+                    jointWindow.JointChart.Printing.Print(false);
+                    jointWindow.FillChart(RobotDataInfo.RobotType);
+                    jointWindow.Text = "Flightrecord Joint3 Wrist 1";
+                    jointWindow.JointChart.Printing.Print(false);
+                    jointWindow.FillChart(RobotDataInfo.RobotType);
+                    jointWindow.Text = "Flightrecord Joint4 Wrist 2";
+                    jointWindow.JointChart.Printing.Print(false);
+                    jointWindow.FillChart(RobotDataInfo.RobotType);
+                    jointWindow.Text = "Flightrecord Joint5 Wrist 3";
+                    jointWindow.JointChart.Printing.Print(false);
                 }
             }
         }
@@ -726,9 +725,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Position " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillPositionChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Position " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillPositionChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -736,9 +735,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Velocity " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillVelocityChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Velocity " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillVelocityChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -746,9 +745,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Acceleration " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillAccelerationChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Acceleration " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillAccelerationChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -756,9 +755,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Current " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillCurrentChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Current " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillCurrentChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -766,9 +765,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Force " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillForceChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Force " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillForceChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
         
@@ -776,9 +775,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord FT Sensor " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillFTRowWrenchChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord FT Sensor " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillFTRowWrenchChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -786,9 +785,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Tool " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillToolChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Tool " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillToolChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -796,9 +795,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Elbow " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillElbowChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Elbow " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillElbowChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -806,9 +805,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord IOs " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillIOChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord IOs " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillIOChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -816,9 +815,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord GP IOs " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillGPIOChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord GP IOs " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillGPIOChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -826,9 +825,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord TCP Pose " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillTCPPoseChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord TCP Pose " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillTCPPoseChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -836,9 +835,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord TCP Speed " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillTCPSpeedChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord TCP Speed " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillTCPSpeedChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -846,9 +845,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Misc " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillMiscChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Misc " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillMiscChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -856,9 +855,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Joint Mode " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillJointModeChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Joint Mode " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillJointModeChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -866,9 +865,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Joint Temperature " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillJointTemperatureChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Joint Temperature " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillJointTemperatureChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -876,9 +875,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Joint Voltage " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillJointVoltageChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Joint Voltage " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillJointVoltageChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -886,9 +885,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord CoG " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillCoGChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord CoG " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillCoGChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
 
@@ -896,9 +895,9 @@ namespace BelraRel
         {
             if (LogdataListView.SelectedItem != null && ((LogData)LogdataListView.SelectedItem).ErrorSource == "Flightrecord")
             {
-                var jointPositons = new FlightrecordsData("Flightrecord Inertia " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
-                jointPositons.FillDensityChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
-                jointPositons.Show();
+                var chartWindow = new FlightrecordsData("Flightrecord Inertia " + ((LogData)LogdataListView.SelectedItem).Date + " " + ((LogData)LogdataListView.SelectedItem).Time);
+                chartWindow.FillDensityChart(((LogData)LogdataListView.SelectedItem).flightrecordData);
+                chartWindow.Show();
             }
         }
         #endregion
@@ -1590,7 +1589,7 @@ namespace BelraRel
             FileHandling.WirteCSV(LogFile[LogFile.Count - 1], "");
             LogViewer_StatusItems.Add(new StatusItem { Notification = "Record saved" });
         }
-        #endregion Analysis Eventhandling
+        #endregion Auto Record Eventhandling
 
         #region Quickset Eventhandling
         private void Elbow_Checked(object sender, RoutedEventArgs e)
@@ -1927,15 +1926,15 @@ namespace BelraRel
                 FilePaths = new String[] { "/root/flightreports", "/root/log_history.txt", "/root/log_history.bak" };
             }
             LogViewer_StatusItems.Add(new StatusItem { Notification = "FTP download started: " + FTP_IP.Text });
-            String resault = FTP.Download_FTP_Data(FTP_IP.Text, FilePath, FilePaths);
+            String result = FTP.Download_FTP_Data(FTP_IP.Text, FilePath, FilePaths);
             if (supportfile)
             {
                 // The generated support file is removed from the robot after download. The raw log
                 // files in the other branch are left in place.
                 FTP.Deleting_FTP_Data(FTP_IP.Text, FilePaths);
             }
-            LogViewer_StatusItems.Add(new StatusItem { Notification = resault });
-            if (resault == "Download finished")
+            LogViewer_StatusItems.Add(new StatusItem { Notification = result });
+            if (result == "Download finished")
             {
                 if (System.Windows.MessageBox.Show(UILanguage.MSB_FTP_OpenLogData.Text, "Open?", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
@@ -2149,7 +2148,7 @@ namespace BelraRel
             }
             if (LogReaderTab.IsSelected)
             {
-                ((ScrollViewer)VisualTreeHelper.GetChild((Border)VisualTreeHelper.GetChild((DependencyObject)LogReader_Status, 0), 0)).ScrollToBottom();
+                ((ScrollViewer)VisualTreeHelper.GetChild((Border)VisualTreeHelper.GetChild(LogReader_Status, 0), 0)).ScrollToBottom();
 
             }
             else if (LogAnalysisTab.IsSelected)
@@ -2159,7 +2158,7 @@ namespace BelraRel
                 // is checked before descending.
                 if (VisualTreeHelper.GetChildrenCount(LogAnalysis_Status) > 0)
                 {
-                    ((ScrollViewer)VisualTreeHelper.GetChild((Border)VisualTreeHelper.GetChild((DependencyObject)LogAnalysis_Status, 0), 0)).ScrollToBottom();
+                    ((ScrollViewer)VisualTreeHelper.GetChild((Border)VisualTreeHelper.GetChild(LogAnalysis_Status, 0), 0)).ScrollToBottom();
                 }
 
             }
@@ -2168,7 +2167,7 @@ namespace BelraRel
                 DatarecordingTab.Focus();
                 if (VisualTreeHelper.GetChildrenCount(RTDE_Status) > 0)
                 {
-                    ((ScrollViewer)VisualTreeHelper.GetChild((Border)VisualTreeHelper.GetChild((DependencyObject)RTDE_Status, 0), 0)).ScrollToBottom();
+                    ((ScrollViewer)VisualTreeHelper.GetChild((Border)VisualTreeHelper.GetChild(RTDE_Status, 0), 0)).ScrollToBottom();
                 }
             }
             else if (FTPTab.IsSelected)
@@ -2176,7 +2175,7 @@ namespace BelraRel
                 FTPTab.Focus();
                 if (VisualTreeHelper.GetChildrenCount(FTP_Status)>0)
                 {
-                    ((ScrollViewer)VisualTreeHelper.GetChild((Border)VisualTreeHelper.GetChild((DependencyObject)FTP_Status, 0), 0)).ScrollToBottom();
+                    ((ScrollViewer)VisualTreeHelper.GetChild((Border)VisualTreeHelper.GetChild(FTP_Status, 0), 0)).ScrollToBottom();
                 }
             }
         }
