@@ -75,66 +75,66 @@ namespace BelraRel
             {
                 while (!file.EndOfStream)
                 {
-                    var s = await file.ReadLineAsync();
+                    var line = await file.ReadLineAsync();
 
                     // Section markers are never parsed as entries. A start line only updates the
                     // current group, and an end line is ignored.
-                    if (s.StartsWith("******** Log start", StringComparison.InvariantCulture))
+                    if (line.StartsWith("******** Log start", StringComparison.InvariantCulture))
                     {
-                        group = s;
+                        group = line;
                     }
-                    else if(s.StartsWith("******** Log end", StringComparison.InvariantCulture))
+                    else if(line.StartsWith("******** Log end", StringComparison.InvariantCulture))
                     {
 
                     }
-                    else if (!string.IsNullOrEmpty(s))
+                    else if (!string.IsNullOrEmpty(line))
                     {
-                        string[] e;
-                        LogData x;
+                        string[] fields;
+                        LogData entry;
 
                         // Only two layouts are accepted: 8 fields, or 10 fields with the extra
                         // leading SLR_SW and SafetyMode columns. A line with any other field count
                         // is skipped without a log entry.
-                        e = s.Split(seperator, StringSplitOptions.None);
-                        x = new LogData();
+                        fields = line.Split(seperator, StringSplitOptions.None);
+                        entry = new LogData();
 
                         try
                         {
                             // In the 8-field layout, fields without a source value are shown as
                             // "-".
-                            if (e.Length == 8)
+                            if (fields.Length == 8)
                             {
-                                x.SLR_SW = "-";
-                                x.Timestamp = e[0].Trim();
+                                entry.SLR_SW = "-";
+                                entry.Timestamp = fields[0].Trim();
                                 // The date-time field must look like "yyyy-MM-dd HH:mm:ss...". The
                                 // first 10 characters become the date, and everything after the
                                 // separator at index 10 becomes the time. A shorter field throws,
                                 // and the catch below drops the line.
-                                x.Date = e[1].Substring(0, 10);
-                                x.Time = e[1].Substring(11);
-                                x.ErrorSource = GetErrorSource(e[2]);
-                                x.ErrorCode = e[3];
-                                x.SafetyMode = "-";
-                                // This call sets ErrorCategory and the picture on x, and it also
-                                // increments the shared counters.
-                                errors = GetErrorCategory(e[4], x, errors);
-                                x.Description = e[5];
-                                x.Title = e[6];
-                                x.ExtraData = e[7];
+                                entry.Date = fields[1].Substring(0, 10);
+                                entry.Time = fields[1].Substring(11);
+                                entry.ErrorSource = GetErrorSource(fields[2]);
+                                entry.ErrorCode = fields[3];
+                                entry.SafetyMode = "-";
+                                // This call sets ErrorCategory and the picture on entry, and it
+                                // also increments the shared counters.
+                                errors = GetErrorCategory(fields[4], entry, errors);
+                                entry.Description = fields[5];
+                                entry.Title = fields[6];
+                                entry.ExtraData = fields[7];
                             }
-                            else if (e.Length == 10)
+                            else if (fields.Length == 10)
                             {
-                                x.SLR_SW = e[0];
-                                x.Timestamp = e[1].Trim();
-                                x.Date = e[2].Substring(0, 10);
-                                x.Time = e[2].Substring(11);
-                                x.ErrorSource = GetErrorSource(e[3]);
-                                x.ErrorCode = e[4];
-                                x.SafetyMode = e[5];
-                                errors = GetErrorCategory(e[6], x, errors);
-                                x.Description = e[7];
-                                x.Title = e[8];
-                                x.ExtraData = e[9];
+                                entry.SLR_SW = fields[0];
+                                entry.Timestamp = fields[1].Trim();
+                                entry.Date = fields[2].Substring(0, 10);
+                                entry.Time = fields[2].Substring(11);
+                                entry.ErrorSource = GetErrorSource(fields[3]);
+                                entry.ErrorCode = fields[4];
+                                entry.SafetyMode = fields[5];
+                                errors = GetErrorCategory(fields[6], entry, errors);
+                                entry.Description = fields[7];
+                                entry.Title = fields[8];
+                                entry.ExtraData = fields[9];
                             }
                             else
                             {
@@ -143,77 +143,77 @@ namespace BelraRel
 
                             // The file text takes precedence. The table lookup only runs when the
                             // line carries no description of its own.
-                            if (string.IsNullOrEmpty(x.Description))
+                            if (string.IsNullOrEmpty(entry.Description))
                             {
-                                x = InsertErrorDescription(x);
+                                entry = InsertErrorDescription(entry);
                             }
 
                             // Code C0A0:5 always gets its description rebuilt from the numeric
                             // safety mode column. For the 8-field layout that column is "-", which
                             // maps to "none".
-                            if (string.Equals(x.ErrorCode, "C0A0:5", StringComparison.InvariantCulture))
+                            if (string.Equals(entry.ErrorCode, "C0A0:5", StringComparison.InvariantCulture))
                             {
-                                x.Description = $"Safety Mode changed to {GetSafeMode(x.SafetyMode)}";
+                                entry.Description = $"Safety Mode changed to {GetSafeMode(entry.SafetyMode)}";
                             }
-                            else if (string.Equals(x.ErrorCode, "C0A0:7", StringComparison.InvariantCulture))
+                            else if (string.Equals(entry.ErrorCode, "C0A0:7", StringComparison.InvariantCulture))
                             {
                                 // Code C0A0:7 keeps its description and appends the title to it.
-                                x.Description = $"{x.Description}: {x.Title}";
+                                entry.Description = $"{entry.Description}: {entry.Title}";
                             }
 
                             // Every placeholder kind is filled with the same ExtraData string. No
                             // formatting by type is applied. For example, "Joint {unsigned} too
                             // hot" with ExtraData "3" becomes "Joint 3 too hot".
-                            if (x.Description.Contains("{unsigned}"))
+                            if (entry.Description.Contains("{unsigned}"))
                             {
-                                x.Description = x.Description.Replace("{unsigned}", x.ExtraData);
+                                entry.Description = entry.Description.Replace("{unsigned}", entry.ExtraData);
                             }
 
-                            if (x.Description.Contains("{string}"))
+                            if (entry.Description.Contains("{string}"))
                             {
-                                x.Description = x.Description.Replace("{string}", x.ExtraData);
+                                entry.Description = entry.Description.Replace("{string}", entry.ExtraData);
                             }
 
-                            if (x.Description.Contains("{float}"))
+                            if (entry.Description.Contains("{float}"))
                             {
-                                x.Description = x.Description.Replace("{float}", x.ExtraData);
+                                entry.Description = entry.Description.Replace("{float}", entry.ExtraData);
                             }
 
-                            if (x.Description.Contains("{signed}"))
+                            if (entry.Description.Contains("{signed}"))
                             {
-                                x.Description = x.Description.Replace("{signed}", x.ExtraData);
+                                entry.Description = entry.Description.Replace("{signed}", entry.ExtraData);
                             }
 
-                            if (x.Description.Contains("{hex}"))
+                            if (entry.Description.Contains("{hex}"))
                             {
-                                x.Description = x.Description.Replace("{hex}", x.ExtraData);
+                                entry.Description = entry.Description.Replace("{hex}", entry.ExtraData);
                             }
 
-                            if (x.Description.Contains("{float_5_5}"))
+                            if (entry.Description.Contains("{float_5_5}"))
                             {
-                                x.Description = x.Description.Replace("{float_5_5}", x.ExtraData);
+                                entry.Description = entry.Description.Replace("{float_5_5}", entry.ExtraData);
                             }
 
-                            if (x.Description.Contains("{float_2_8}"))
+                            if (entry.Description.Contains("{float_2_8}"))
                             {
-                                x.Description = x.Description.Replace("{float_2_8}", x.ExtraData);
+                                entry.Description = entry.Description.Replace("{float_2_8}", entry.ExtraData);
                             }
 
-                            if (x.Description.Contains("{float_2_0}"))
+                            if (entry.Description.Contains("{float_2_0}"))
                             {
-                                x.Description = x.Description.Replace("{float_2_0}", x.ExtraData);
+                                entry.Description = entry.Description.Replace("{float_2_0}", entry.ExtraData);
                             }
 
-                            if (x.Description.Contains("{data}"))
+                            if (entry.Description.Contains("{data}"))
                             {
-                                x.Description = x.Description.Replace("{data}", x.ExtraData);
+                                entry.Description = entry.Description.Replace("{data}", entry.ExtraData);
                             }
 
                             // The group is assigned last, so the entry carries the section header
                             // that was current when its line was read.
-                            x.Group = group;
+                            entry.Group = group;
 
-                            logFile.Add(x);
+                            logFile.Add(entry);
                         }
                         catch (Exception ex)
                         {
@@ -280,23 +280,23 @@ namespace BelraRel
         /// </summary>
         public void ReadErrorXML()
         {
-            ErrorCode Error;
+            ErrorCode errorCode;
             // The table is rebuilt from scratch, so calling this again replaces any earlier
             // contents.
             ErrorCodeList = new List<ErrorCode>();
             StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(ErrorCodesPath));
-            foreach (XElement isa in XElement.Load(reader).Elements())
+            foreach (XElement element in XElement.Load(reader).Elements())
             {
-                Error = new ErrorCode();
-                Error.Name = isa.Name.ToString();
-                Error.Description = isa.FirstAttribute.Value.Replace(@"\n", "\n");
-                Error.Explanation = isa.Attribute("Explanation").Value.Replace(@"\n", "\n");
-                Error.Fix = isa.Attribute("Fix").Value.Replace(@"\n", "\n");
+                errorCode = new ErrorCode();
+                errorCode.Name = element.Name.ToString();
+                errorCode.Description = element.FirstAttribute.Value.Replace(@"\n", "\n");
+                errorCode.Explanation = element.Attribute("Explanation").Value.Replace(@"\n", "\n");
+                errorCode.Fix = element.Attribute("Fix").Value.Replace(@"\n", "\n");
                 // A code containing 'A' is linked to the entry named by the text before the first
                 // 'A'. Because Find only searches entries already added, a parent must appear
                 // earlier in the XML than its children, or Parent stays null.
-                if (Error.Name.Contains("A")) Error.Parent = ErrorCodeList.Find(x => x.Name.Equals(Error.Name.Split('A')[0], StringComparison.InvariantCulture));
-                ErrorCodeList.Add(Error);
+                if (errorCode.Name.Contains("A")) errorCode.Parent = ErrorCodeList.Find(x => x.Name.Equals(errorCode.Name.Split('A')[0], StringComparison.InvariantCulture));
+                ErrorCodeList.Add(errorCode);
             }
             reader.Dispose();
         }
@@ -369,25 +369,25 @@ namespace BelraRel
         /// </summary>
         private LogData InsertErrorDescription(LogData item)
         {
-            foreach (var list in ErrorCodeList)
+            foreach (var errorCode in ErrorCodeList)
             {
                 string x = item.ErrorCode.Split(':')[0];
                 string y = item.ErrorCode.Split('A')[0];
 
-                if (x.Equals(list.Name, StringComparison.InvariantCulture))
+                if (x.Equals(errorCode.Name, StringComparison.InvariantCulture))
                 {
                     // ReadErrorXML sets Parent only for names containing 'A' whose prefix entry
                     // came first. An entry without a parent gives its own text alone.
-                    item.Description = (list.Parent == null ? "" : list.Parent.Description + ": ") + list.Description;
-                    item.Details = (list.Parent == null ? "" : "Parent Explanation: " + list.Parent.Explanation + " Fix: " + list.Parent.Fix + "\n") + "Explanation: " + list.Explanation + " Fix: " + list.Fix;                    
+                    item.Description = (errorCode.Parent == null ? "" : errorCode.Parent.Description + ": ") + errorCode.Description;
+                    item.Details = (errorCode.Parent == null ? "" : "Parent Explanation: " + errorCode.Parent.Explanation + " Fix: " + errorCode.Parent.Fix + "\n") + "Explanation: " + errorCode.Explanation + " Fix: " + errorCode.Fix;                    
                     return item;
                 }
-                else if (y.Equals(list.Name, StringComparison.InvariantCulture))
+                else if (y.Equals(errorCode.Name, StringComparison.InvariantCulture))
                 {
-                    item.Description = list.Description + ": ";
+                    item.Description = errorCode.Description + ": ";
                     // The empty child explanation and fix keep the same two-line layout as a full
                     // match.
-                    item.Details = "Parent Explanation: " + list.Explanation + " Fix: " + list.Fix + "\nExplanation: Fix:";
+                    item.Details = "Parent Explanation: " + errorCode.Explanation + " Fix: " + errorCode.Fix + "\nExplanation: Fix:";
                 }
             }
             return item;
@@ -875,18 +875,16 @@ namespace BelraRel
                     string[] values = null;
                     // A header line that fixed the layout is not parsed as data. From here on,
                     // each pass reads the next line.
-                    string config = firstRow ?? await reader.ReadLineAsync();
+                    string row = firstRow ?? await reader.ReadLineAsync();
                     firstRow = null;
 
-                    if (config != null)
+                    if (row != null)
                     {
-                        values = config.Split(delimiter);
+                        values = row.Split(delimiter);
                         // Rows whose field count differs from the first line, such as truncated
                         // last lines, are skipped.
                         if (valCount == values.Length)
                         {
-                            valCount = values.Length;
-
                             // A row with an empty first field is skipped without being added.
                             if (values[i] == "")
                                 continue;
@@ -1401,16 +1399,10 @@ namespace BelraRel
                 // file, even if it does not end with that extension.
                 if (path.Name.Contains(".csv"))
                 {
-                    string extractedDate;
-                    string extractedTime;
-
                     // The date and the time come from the local creation time, both in short
                     // formats of the current culture.
-                    extractedDate = path.CreationTime.ToShortDateString();
-                    extractedTime = path.CreationTime.ToShortTimeString();
-
-                    newLine.Date = extractedDate;
-                    newLine.Time = extractedTime;
+                    newLine.Date = path.CreationTime.ToShortDateString();
+                    newLine.Time = path.CreationTime.ToShortTimeString();
 
                     newLine.Title = "CSV";
 
@@ -1498,14 +1490,8 @@ namespace BelraRel
             {
                 // With no file, the entry is dated when it is created, and flightrecordData is
                 // used as passed.
-                string extractedDate;
-                string extractedTime;
-
-                extractedDate = DateTime.Now.ToShortDateString();
-                extractedTime = DateTime.Now.ToShortTimeString();
-
-                newLine.Date = extractedDate;
-                newLine.Time = extractedTime;
+                newLine.Date = DateTime.Now.ToShortDateString();
+                newLine.Time = DateTime.Now.ToShortTimeString();
 
                 newLine.Title = "Datarecording";
 
