@@ -56,7 +56,7 @@ namespace BelraRel
             int[] errors = new int[3];
             // Fields in a log line are separated by the whole token " :: ", not by single colons.
             // This matters because error codes such as "C0A0:5" contain a colon.
-            string[] seperator = new string[] { " :: " };
+            string[] separator = new string[] { " :: " };
 
             // Holds the most recent "Log start" header line. Every entry after it is tagged with
             // that header until the next start line. Entries before any header get an empty group.
@@ -95,7 +95,7 @@ namespace BelraRel
                         // Only two layouts are accepted: 8 fields, or 10 fields with the extra
                         // leading SLR_SW and SafetyMode columns. A line with any other field count
                         // is skipped without a log entry.
-                        fields = line.Split(seperator, StringSplitOptions.None);
+                        fields = line.Split(separator, StringSplitOptions.None);
                         entry = new LogData();
 
                         try
@@ -339,8 +339,8 @@ namespace BelraRel
                         {
                             if(fileName == "supportfile.zip")
                             {
-                                var unzipDir = Path.Combine(destination, entry.Name);                             
-                                entry.ExtractToFile(unzipDir, true);
+                                var unzipPath = Path.Combine(destination, entry.Name);                             
+                                entry.ExtractToFile(unzipPath, true);
                                 file = destination;
                             }
                         }
